@@ -1,0 +1,10 @@
+/// <summary>
+/// Axis choice X, Y or Z.
+/// </summary>
+[System.Serializable]
+public enum ConstraintAxis
+{
+	X,
+	Y,
+	Z,
+}
