@@ -38,8 +38,14 @@ public static class Host
 		if (target == null)
 			return false;
 		GUITexture gui = target.GetComponent<GUITexture>();
-		Rect rect = gui == null ? new Rect() : gui.GetScreenRect();
-		Vector3 point = gui == null ? Camera.main.WorldToScreenPoint(target.transform.position) : new Vector3(rect.x + rect.width / 2, rect.y + rect.height / 2, 0);
+		Vector3 point;
+		if (gui == null)
+			point = Camera.main.WorldToScreenPoint(target.transform.position);
+		else
+		{
+			Rect rect = gui.GetScreenRect();
+			point = new Vector3(rect.x + rect.width / 2, rect.y + rect.height / 2, 0);
+		}
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			Input.touches = new[] { new Touch { phase = TouchPhase.Began, position = point } };

@@ -97,7 +97,10 @@ namespace UnityEngine
 						cam.gameObject.SendMessage(method);
 			Input.EndFrame();
 			foreach (GameObject o in doomed.ToArray())
+			{
+				o.transform.parent = null;
 				Remove(o);
+			}
 			doomed.Clear();
 			routines.RemoveAll(r => r.owner.gameObject.destroyed);
 			repeats.RemoveAll(r => r.owner.gameObject.destroyed);
