@@ -66,9 +66,9 @@ public class BtMode : MonoBehaviour
 	}
 	
 	public virtual IEnumerator ChangeMode() {
-		// The guard only closes 0.25 s after a press, and rescale reopens it at 0.5 s, after
-		// launching the game.
+		// The guard closes at the press, and rescale reopens it at 0.5 s, as it launches the game.
 		if(!hasClicked) {
+			hasClicked = true;
 			Vector3 scale = transform.localScale;
 			scale.x = scale.x - 0.01f;
 			transform.localScale = scale;
@@ -77,7 +77,6 @@ public class BtMode : MonoBehaviour
 			transform.localScale = scale;
 			StartCoroutine(rescale());
 			yield return new WaitForSeconds(0.25f);
-			hasClicked = true;
 		}
 	}
 }

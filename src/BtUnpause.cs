@@ -60,6 +60,7 @@ public class BtUnpause : MonoBehaviour {
 	public IEnumerator ChargeScene(){
 
 		if (!hasClicked) {
+			hasClicked = true;
 			// Must come before the waits; with a timeScale of 0 WaitForSeconds would never finish.
 			Time.timeScale=1f;
 			StartCoroutine (rescale ());
@@ -72,8 +73,6 @@ public class BtUnpause : MonoBehaviour {
 			yield return new WaitForSeconds (1F);
 			
 			lvl.unPauseGame();
-			// Set after the one second wait, so rescale has already cleared it at 0.5 seconds.
-			hasClicked = true;
 		}
 	}
 }

@@ -162,6 +162,7 @@ public class JobTests : SceneTest
 		Assert.NotNull(Find("ModeScreen"));
 		Assert.Null(Find("Hud"));
 		Host.Click("gyro");
+		Host.Click("gyro");
 		Host.Wait(0.6f);
 		Assert.True(Level().GyroControl.enabled);
 		Assert.False(Level().TouchCamera.enabled);
@@ -169,6 +170,8 @@ public class JobTests : SceneTest
 		Assert.Null(Find("MovePad"));
 		Assert.Null(Find("RotatePad"));
 		Assert.Null(Find("ModeScreen"));
+		Host.Wait(7);
+		Assert.Equal("59", Text("Time"));
 	}
 
 	[Fact]
@@ -262,6 +265,11 @@ public class JobTests : SceneTest
 		Host.Key(KeyCode.Escape);
 		Assert.NotNull(Find("PausePanel"));
 		Assert.Equal(0, Time.timeScale);
+		Host.Click("resume");
+		Host.Wait(1.1f);
+		Assert.Null(Find("PausePanel"));
+		Assert.Equal(1, Time.timeScale);
+		Host.Key(KeyCode.Escape);
 		Host.Click("resume");
 		Host.Wait(1.1f);
 		Assert.Null(Find("PausePanel"));
