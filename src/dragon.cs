@@ -142,8 +142,8 @@ public class dragon : MonoBehaviour
 
 	public virtual void ApplyDamage(float damage)
 	{
-		// A monster at exactly 0 HP is not caught here, so Dead can run again on a further hit.
-		if (HP < 0)
+		// A dead monster (HP 0 or less) ignores further hits until it is destroyed.
+		if (HP <= 0)
 		{
 			return;
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 /// <summary>
-/// Logs each i from 0 to 29 with i / 3.
+/// Logs each i from 0 to 29 with i / 3 rounded up.
 /// </summary>
 [System.Serializable]
 public class test : MonoBehaviour
@@ -12,8 +12,7 @@ public class test : MonoBehaviour
 		for (int i = 0; i < 30; i++)
 		{
 			Debug.Log("Valeur de i" + i);
-			// i / 3 is integer division before CeilToInt, so i = 4 logs 1, not 2.
-			Debug.Log(">" + Mathf.CeilToInt(i / 3));
+			Debug.Log(">" + Mathf.CeilToInt(i / 3f));
 		}
 	}
 

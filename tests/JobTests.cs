@@ -352,7 +352,7 @@ public class JobTests : SceneTest
 		string[] lines = log.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
 		Assert.Equal(60, lines.Length);
 		Assert.Equal("Valeur de i4", lines[8]);
-		Assert.Equal(">1", lines[9]);
-		Assert.Equal(">9", lines[59]);
+		Assert.Equal(">2", lines[9]);
+		Assert.Equal(">10", lines[59]);
 	}
 }
