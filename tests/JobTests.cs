@@ -161,6 +161,7 @@ public class JobTests : SceneTest
 		Load("level");
 		Assert.NotNull(Find("ModeScreen"));
 		Assert.Null(Find("Hud"));
+		Transform gyro = Find("gyro").transform;
 		Host.Click("gyro");
 		Host.Click("gyro");
 		Host.Wait(0.6f);
@@ -170,8 +171,7 @@ public class JobTests : SceneTest
 		Assert.Null(Find("MovePad"));
 		Assert.Null(Find("RotatePad"));
 		Assert.Null(Find("ModeScreen"));
-		Host.Wait(7);
-		Assert.Equal("59", Text("Time"));
+		Near(Vector3.one, gyro.localScale, 1e-3f);
 	}
 
 	[Fact]

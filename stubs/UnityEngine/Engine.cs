@@ -59,7 +59,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One frame: Start, Update, tweens, due coroutines and invokes, the cameras' render calls, then
-		/// the frame's destroys and scene load.
+		/// the frame's destroys and scene load; as in Unity, coroutines of destroyed or deactivated
+		/// objects stop.
 		/// </summary>
 		public static void RunFrame(float seconds)
 		{
@@ -102,7 +103,7 @@ namespace UnityEngine
 				Remove(o);
 			}
 			doomed.Clear();
-			routines.RemoveAll(r => r.owner.gameObject.destroyed);
+			routines.RemoveAll(r => !r.owner.gameObject.Live);
 			repeats.RemoveAll(r => r.owner.gameObject.destroyed);
 			string level = Application.pending;
 			if (level != null)
