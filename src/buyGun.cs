@@ -87,16 +87,12 @@ public class buyGun : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		float scale = transform.localScale.x + 0.01f;
 		Vector3 localScale = transform.localScale;
-		float num;
-		localScale.x = (num = scale);
-		Vector3 vector;
-		transform.localScale = (vector = localScale);
+		localScale.x = scale;
+		transform.localScale = localScale;
 		float scale2 = transform.localScale.z + 0.01f;
 		Vector3 localScale2 = transform.localScale;
-		float num2;
-		localScale2.z = (num2 = scale2);
-		Vector3 vector2;
-		transform.localScale = (vector2 = localScale2);
+		localScale2.z = scale2;
+		transform.localScale = localScale2;
 		hasClicked = false;
 	}
 
@@ -126,16 +122,12 @@ public class buyGun : MonoBehaviour
 				StartCoroutine(rescale());
 				float scale = transform.localScale.x - 0.01f;
 				Vector3 localScale = transform.localScale;
-				float num;
-				localScale.x = (num = scale);
-				Vector3 vector;
-				transform.localScale = (vector = localScale);
+				localScale.x = scale;
+				transform.localScale = localScale;
 				float scale2 = transform.localScale.z - 0.01f;
 				Vector3 localScale2 = transform.localScale;
-				float num2;
-				localScale2.z = (num2 = scale2);
-				Vector3 vector2;
-				transform.localScale = (vector2 = localScale2);
+				localScale2.z = scale2;
+				transform.localScale = localScale2;
 				yield return new WaitForSeconds(0.1f);
 				// Once hasClicked is set, trytobuy does nothing until rescale clears it.
 				hasClicked = true;
