@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using Holoville.HOTween;
 using Holoville.HOTween.Core;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class LevelManager : MonoBehaviour
@@ -130,13 +127,12 @@ public class LevelManager : MonoBehaviour
 		// The tween runs from where the label is now toward its original position; the label is
 		// then moved 48 units down, so after the 1 s delay it springs back up into place.
 		tweenSomeBody(MessageLabel.transform, MessageLabel.transform.position, null);
-		float num = MessageLabel.transform.position.y - 48f;
-		Vector3 vector2 = MessageLabel.transform.position;
-		vector2.y = num;
-		MessageLabel.transform.position = vector2;
+		Vector3 position = MessageLabel.transform.position;
+		position.y = position.y - 48f;
+		MessageLabel.transform.position = position;
 		// Wave number and kill target are read before the level starts; the target was set in
 		// Start as 5 plus the level, so level 3 reads "Kill at least 8 Monster".
-		MessageLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Wave ", GameManager.currentLevel), "\nKill at least "), monstertoShoot), " Monster");
+		MessageLabel.text = "Wave " + GameManager.currentLevel + "\nKill at least " + monstertoShoot + " Monster";
 		// Spawning and the clock only begin once this coroutine hides the message six seconds
 		// later.
 		StartCoroutine_Auto(hidelevelstartmessage());
@@ -145,7 +141,7 @@ public class LevelManager : MonoBehaviour
 	public virtual void Start()
 	{
 		AdMobAndroid.requestInterstital("ADMOB_INTERSTITIAL_ID_PLACEHOLDER");
-		logScript.LogPage(RuntimeServices.op_Addition(string.Empty, GameManager.currentLevel));
+		logScript.LogPage(string.Empty + GameManager.currentLevel);
 		cControler.enabled = false;
 		TouchCamera.enabled = false;
 		GyroControl.enabled = false;
@@ -173,7 +169,7 @@ public class LevelManager : MonoBehaviour
 		TimeLabel.text = levelTime.ToString();
 		// Kill target grows by one per level: level 1 needs 6 kills.
 		monstertoShoot = 5 + GameManager.currentLevel;
-		KilledLabel.text = RuntimeServices.op_Addition("0/", monstertoShoot);
+		KilledLabel.text = "0/" + monstertoShoot;
 		// Integer division happens before CeilToInt, so the ceiling has no effect: levels 0 to 2
 		// give 1 monster per cycle, 3 to 5 give 2.
 		MonsterPerCycle = 1 + Mathf.CeilToInt(GameManager.currentLevel / 3);
@@ -242,43 +238,42 @@ public class LevelManager : MonoBehaviour
 		ResultsScreen.gameObject.SetActive(true);
 		// Same drop-and-spring entrance as the wave message, starting from y = -32.
 		tweenSomeBody(ResultsScreen.transform, ResultsScreen.transform.position, null);
-		int num = -32;
-		Vector3 vector2 = ResultsScreen.transform.position;
-		vector2.y = num;
-		ResultsScreen.transform.position = vector2;
+		Vector3 position = ResultsScreen.transform.position;
+		position.y = -32;
+		ResultsScreen.transform.position = position;
 		yield return new WaitForSeconds(3f);
 		int ascore = AKilled * 10;
 		// Each category counts up in steps of its point value; the coroutines overlap because each
 		// is only given a head start.
-		StartCoroutine_Auto(jackpotCounter(label_dragon, ascore, RuntimeServices.op_Addition(AKilled, "x 10="), 10));
+		StartCoroutine_Auto(jackpotCounter(label_dragon, ascore, AKilled + "x 10=", 10));
 		yield return new WaitForSeconds(2f);
 		int bscore = BKilled * 40;
-		StartCoroutine_Auto(jackpotCounter(label_ghosts, bscore, RuntimeServices.op_Addition(BKilled, "x 40="), 40));
+		StartCoroutine_Auto(jackpotCounter(label_ghosts, bscore, BKilled + "x 40=", 40));
 		yield return new WaitForSeconds(2f);
 		int cscore = CKilled * 60;
-		StartCoroutine_Auto(jackpotCounter(label_ghouls, cscore, RuntimeServices.op_Addition(CKilled, "x 60="), 60));
+		StartCoroutine_Auto(jackpotCounter(label_ghouls, cscore, CKilled + "x 60=", 60));
 		yield return new WaitForSeconds(1.5f);
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("perfectbullet ", perfectbullet), "/"), totalbulletshooted));
+		UnityEngine.Debug.Log("perfectbullet " + perfectbullet + "/" + totalbulletshooted);
 		float pourcentage = 0f;
 		if (totalbulletshooted > 0)
 		{
 			// Accuracy is perfect hits over shots fired; with no shots it stays 0 rather than
 			// dividing by zero.
-			pourcentage = UnityBuiltins.parseFloat(perfectbullet) / UnityBuiltins.parseFloat(totalbulletshooted);
+			pourcentage = (float)perfectbullet / totalbulletshooted;
 		}
 		pourcentage *= 100f;
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Pourcentage ", pourcentage));
+		UnityEngine.Debug.Log("Pourcentage " + pourcentage);
 		pourcentage = Mathf.Round(pourcentage);
 		int pourint = Mathf.RoundToInt(pourcentage);
 		// Accuracy points are twice the rounded percentage, so 75% gives 150.
-		int nscore = (int)Mathf.Round(pourint * 2);
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("Nscore ", nscore));
-		label_niceshoot.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, pourint), " % *2="), nscore);
+		int nscore = pourint * 2;
+		UnityEngine.Debug.Log("Nscore " + nscore);
+		label_niceshoot.text = string.Empty + pourint + " % *2=" + nscore;
 		yield return new WaitForSeconds(2f);
 		int totalscore = ascore + bscore + cscore + nscore;
-		label_Score.text = RuntimeServices.op_Addition(string.Empty, totalscore);
+		label_Score.text = string.Empty + totalscore;
 		int totalmonsterKilled = AKilled + BKilled + CKilled;
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Totla de monstres tué", totalmonsterKilled), " Sur un objectif de "), monstertoShoot));
+		UnityEngine.Debug.Log("Totla de monstres tué" + totalmonsterKilled + " Sur un objectif de " + monstertoShoot);
 		// The level advances only when the kill target is met; cash is added and progress saved
 		// either way.
 		if (totalmonsterKilled >= monstertoShoot)
@@ -308,7 +303,7 @@ public class LevelManager : MonoBehaviour
 	{
 		if (score == 0)
 		{
-			who.text = RuntimeServices.op_Addition(@base, "0");
+			who.text = @base + "0";
 			yield return new WaitForSeconds(1);
 		}
 		else
@@ -316,7 +311,7 @@ public class LevelManager : MonoBehaviour
 			int numstep = score / mt;
 			for (int i = 1; i < numstep + 1; i++)
 			{
-				who.text = RuntimeServices.op_Addition(@base, mt * i);
+				who.text = @base + mt * i;
 				yield return new WaitForSeconds(0.01f);
 			}
 		}
@@ -420,7 +415,7 @@ public class LevelManager : MonoBehaviour
 			CKilled++;
 		}
 		monsterKilled++;
-		KilledLabel.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(monsterKilled, "/"), monstertoShoot);
+		KilledLabel.text = monsterKilled + "/" + monstertoShoot;
 	}
 
 	public virtual void updateBullet()
@@ -432,13 +427,13 @@ public class LevelManager : MonoBehaviour
 	/// Tweens from the object's current position to dest over 3 s after a 1 s delay; the callback
 	/// is attached only when one is given.
 	/// </summary>
-	public virtual void tweenSomeBody(Transform ob, Vector3 dest, ICallable f)
+	public virtual void tweenSomeBody(Transform ob, Vector3 dest, TweenDelegate.TweenCallback f)
 	{
 		ob.gameObject.SetActive(true);
 		TweenParms tweenParms = new TweenParms().Prop("position", dest).Ease(EaseType.EaseOutElastic).Delay(1f);
-		if (!RuntimeServices.EqualityOperator(f, null))
+		if (f != null)
 		{
-			tweenParms.OnComplete((TweenDelegate.TweenCallback)(object)f);
+			tweenParms.OnComplete(f);
 		}
 		HOTween.To(ob.transform, 3f, tweenParms);
 	}
