@@ -15,7 +15,7 @@ public class ResizeGUI : MonoBehaviour
 	public virtual void Start()
 	{
 		// Zero scale makes the GUITexture draw purely from pixelInset, in screen pixels.
-		this.transform.localScale = new Vector4(0f, 0f, 0f, 0f);
+		this.transform.localScale = Vector3.zero;
 		// The inspector inset is captured first as the reference layout values.
 		imageWidth = (int)this.guiTexture.pixelInset.width;
 		imageHeight = (int)this.guiTexture.pixelInset.height;
@@ -25,45 +25,37 @@ public class ResizeGUI : MonoBehaviour
 		// half-size offsets.
 		if (this.name == "Background")
 		{
-			int num = Screen.width;
 			Rect pixelInset = this.guiTexture.pixelInset;
-			pixelInset.width = num;
+			pixelInset.width = Screen.width;
 			this.guiTexture.pixelInset = pixelInset;
-			int num3 = Screen.height;
 			Rect pixelInset2 = this.guiTexture.pixelInset;
-			pixelInset2.height = num3;
+			pixelInset2.height = Screen.height;
 			this.guiTexture.pixelInset = pixelInset2;
-			int num5 = -Screen.width / 2;
 			Rect pixelInset3 = this.guiTexture.pixelInset;
-			pixelInset3.x = num5;
+			pixelInset3.x = -Screen.width / 2;
 			this.guiTexture.pixelInset = pixelInset3;
-			int num7 = -Screen.height / 2;
 			Rect pixelInset4 = this.guiTexture.pixelInset;
-			pixelInset4.y = num7;
+			pixelInset4.y = -Screen.height / 2;
 			this.guiTexture.pixelInset = pixelInset4;
 		}
 		else
 		{
 			// Layout is authored for a 480×320 screen; at 960 wide a 100-pixel button becomes 200.
-			int num9 = Screen.width * imageWidth / 480;
 			Rect pixelInset5 = this.guiTexture.pixelInset;
-			pixelInset5.width = num9;
+			pixelInset5.width = Screen.width * imageWidth / 480;
 			this.guiTexture.pixelInset = pixelInset5;
 			// Height follows the scaled width to keep the aspect ratio; imageWidth must be
 			// non-zero.
-			float num11 = this.guiTexture.pixelInset.width * imageHeight / imageWidth;
 			Rect pixelInset6 = this.guiTexture.pixelInset;
-			pixelInset6.height = num11;
+			pixelInset6.height = this.guiTexture.pixelInset.width * imageHeight / imageWidth;
 			this.guiTexture.pixelInset = pixelInset6;
-			int num13 = Screen.width * imageX / 480;
 			Rect pixelInset7 = this.guiTexture.pixelInset;
-			pixelInset7.x = num13;
+			pixelInset7.x = Screen.width * imageX / 480;
 			this.guiTexture.pixelInset = pixelInset7;
 			// Y scales by screen height over 320, X by width over 480, so positions stretch on
 			// other aspect ratios.
-			int num15 = Screen.height * imageY / 320;
 			Rect pixelInset8 = this.guiTexture.pixelInset;
-			pixelInset8.y = num15;
+			pixelInset8.y = Screen.height * imageY / 320;
 			this.guiTexture.pixelInset = pixelInset8;
 		}
 	}
