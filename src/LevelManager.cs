@@ -296,14 +296,14 @@ public class LevelManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows base plus mt, 2mt, … up to score; score must be a multiple of mt or the last step is
+	/// Shows prefix plus mt, 2mt, … up to score; score must be a multiple of mt or the last step is
 	/// never displayed. A zero score shows "0" and waits one second.
 	/// </summary>
-	public virtual IEnumerator jackpotCounter(TextMesh who, int score, string @base, int mt)
+	public virtual IEnumerator jackpotCounter(TextMesh who, int score, string prefix, int mt)
 	{
 		if (score == 0)
 		{
-			who.text = @base + "0";
+			who.text = prefix + "0";
 			yield return new WaitForSeconds(1);
 		}
 		else
@@ -311,7 +311,7 @@ public class LevelManager : MonoBehaviour
 			int numstep = score / mt;
 			for (int i = 1; i < numstep + 1; i++)
 			{
-				who.text = @base + mt * i;
+				who.text = prefix + mt * i;
 				yield return new WaitForSeconds(0.01f);
 			}
 		}
@@ -346,10 +346,10 @@ public class LevelManager : MonoBehaviour
 		for (int i = 0; i < MonsterPerCycle; i++)
 		{
 			// The same random spawn point is used for the monster and its pop effect.
-			int num = UnityEngine.Random.Range(0, SpawnDots.Length);
-			Instantiate(dragonPrefab[UnityEngine.Random.Range(0, dragonPrefab.Length)], SpawnDots[num].transform.position, SpawnDots[num].transform.rotation);
+			int spot = UnityEngine.Random.Range(0, SpawnDots.Length);
+			Instantiate(dragonPrefab[UnityEngine.Random.Range(0, dragonPrefab.Length)], SpawnDots[spot].transform.position, SpawnDots[spot].transform.rotation);
 			monsterSpawned++;
-			Instantiate(popprefab, SpawnDots[num].transform.position, SpawnDots[num].transform.rotation);
+			Instantiate(popprefab, SpawnDots[spot].transform.position, SpawnDots[spot].transform.rotation);
 		}
 	}
 
@@ -400,7 +400,7 @@ public class LevelManager : MonoBehaviour
 	/// Unknown type strings still count toward monsterKilled but score nothing on the results
 	/// screen.
 	/// </summary>
-	public virtual void udpateKilled(string ty)
+	public virtual void updateKilled(string ty)
 	{
 		if (ty == "A")
 		{

@@ -200,19 +200,19 @@ public class dragon : MonoBehaviour
 			if (monsterType == "dragon")
 			{
 				// Kill letters per type: dragon A, ghouls B, ghost C.
-				lvlManager.udpateKilled("A");
+				lvlManager.updateKilled("A");
 			}
 			else
 			{
 				if (monsterType == "ghouls")
 				{
-					lvlManager.udpateKilled("B");
+					lvlManager.updateKilled("B");
 				}
 				else
 				{
 					if (monsterType == "ghost")
 					{
-						lvlManager.udpateKilled("C");
+						lvlManager.updateKilled("C");
 					}
 				}
 			}

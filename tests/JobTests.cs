@@ -240,7 +240,7 @@ public class JobTests : SceneTest
 		Host.Wait(0.2f);
 		Host.Key(KeyCode.Space);
 		for (int i = 0; i < 6; i++)
-			lvl.udpateKilled("A");
+			lvl.updateKilled("A");
 		lvl.levelTime = 1;
 		Host.Wait(7.1f);
 		Assert.Equal("0", Text("Time"));

@@ -71,7 +71,7 @@ public class RuleTests : SceneTest
 		Load("level");
 		LevelManager lvl = Level();
 		for (int i = 0; i < 5; i++)
-			lvl.udpateKilled("A");
+			lvl.updateKilled("A");
 		lvl.levelTime = 1;
 		Host.Wait(21.3f);
 		Assert.Equal("50", Text("Score"));
