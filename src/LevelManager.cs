@@ -160,7 +160,7 @@ public class LevelManager : MonoBehaviour
 		currentGunChamber = GameManager.gunchamber[GameManager.currentGun];
 		// GetComponentsInChildren includes SpawnObj's own Transform, so the parent is also a spawn
 		// point and is deactivated with the rest.
-		SpawnDots = SpawnObj.GetComponentsInChildren<Transform>() as Transform[];
+		SpawnDots = SpawnObj.GetComponentsInChildren<Transform>();
 		for (int j = 0; j < SpawnDots.Length; j++)
 		{
 			SpawnDots[j].transform.gameObject.SetActive(false);

@@ -19,8 +19,7 @@ public class camTouch : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector2 rotatecam = Vector2.zero;
-		rotatecam = rotateTouchPad.position;
+		Vector2 rotatecam = rotateTouchPad.position;
 		rotatecam.x *= rotationSpeed.x;
 		rotatecam.y *= rotationSpeed.y;
 		// Scaled by frame time, so a full pad deflection of 1 pitches 25 degrees per second by
